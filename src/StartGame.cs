@@ -15,12 +15,10 @@ public class StartGame : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // LoadScene here runs at once, so the progress bar below gets no time to fill after a
-        // click.
+        // A click starts the loading; Update loads scene 1 once the slider is full.
         btn.onClick.AddListener(()=> 
         {
             start = true;
-            SceneManager.LoadScene(1);
         });
         StartCoroutine(ChangeScale());
     }

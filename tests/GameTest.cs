@@ -1,0 +1,59 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts as a fresh launch of the game: an empty scene at time 0, and the scripts'
+/// static fields back at their first values.
+/// </summary>
+public abstract class GameTest
+{
+    protected const float Frame = 0.05f;
+
+    protected GameTest()
+    {
+        Engine.Reset();
+        foreach (Type type in typeof(StartGame).Assembly.GetTypes())
+        {
+            if (type.Name.StartsWith("<"))
+            {
+                continue;
+            }
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!field.IsLiteral && !field.IsInitOnly)
+                {
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                }
+            }
+            type.TypeInitializer?.Invoke(null, null);
+        }
+    }
+
+    protected static GameObject Make(string name, Transform parent = null, params Type[] components)
+    {
+        GameObject go = new GameObject(name, components);
+        go.transform.SetParent(parent);
+        return go;
+    }
+
+    protected static T Add<T>(string name, Transform parent = null) where T : Component
+    {
+        return Make(name, parent, typeof(T)).GetComponent<T>();
+    }
+
+    protected static AudioSource Voice(string name, float length)
+    {
+        AudioSource voice = Add<AudioSource>(name);
+        voice.clip = new AudioClip { length = length };
+        return voice;
+    }
+
+    protected static void Run(float seconds)
+    {
+        Engine.Run(seconds, Frame);
+    }
+}
