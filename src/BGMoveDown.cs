@@ -31,6 +31,8 @@ public class BGMoveDown : MonoBehaviour
     {
         // Update overwrites this with 25 on the first frame, so 15 never affects movement.
         playerSpeed = 15;
+        // distanceText must hold an integer at enable time; Update keeps counting in the float.
+        distance = int.Parse(distanceText.text);
     }
 
     // Update is called once per frame
@@ -38,9 +40,6 @@ public class BGMoveDown : MonoBehaviour
     {
         playerSpeed = 25;
 
-        // Parsing the integer text each frame truncates the fraction; at 5 per second a frame adds
-        // under one unit, so the count can stay put.
-        distance = int.Parse(distanceText.text);
         distance += Time.deltaTime * distanceSpeed;
         distanceText.text = ((int)distance).ToString();
 

@@ -28,9 +28,8 @@ public class FallingStone : MonoBehaviour
             if (transform.localPosition.y<= point.localPosition.y)
             {
                 transform.localPosition = startPos;
-                // Random.Range with ints leaves out the max, so only sprites 0 to 2 are picked and
-                // the index 3 check never matches a pick.
-                transform.GetComponent<Image>().sprite = StoneSprites.stoneList[Random.Range(0,3)];
+                // Random.Range with ints leaves out the max, so 4 picks one of sprites 0 to 3.
+                transform.GetComponent<Image>().sprite = StoneSprites.stoneList[Random.Range(0,4)];
                 // Collider sizes follow the sprite: index 1 gives radius 28, index 2 gives radius
                 // 23 with offset (0,6), and index 0 gives radius 34.
                 if (transform.GetComponent<Image>().sprite == StoneSprites.stoneList[1]) {
@@ -58,7 +57,7 @@ public class FallingStone : MonoBehaviour
         startFall = true;
         // The start position is read when the fall begins, not in Start.
         startPos = transform.localPosition;
-        transform.GetComponent<Image>().sprite = StoneSprites.stoneList[Random.Range(0, 3)];
+        transform.GetComponent<Image>().sprite = StoneSprites.stoneList[Random.Range(0, 4)];
         if (transform.GetComponent<Image>().sprite == StoneSprites.stoneList[1])
         {
             transform.GetComponent<CircleCollider2D>().radius = 28;

@@ -41,9 +41,9 @@ public class FindNewEarth : MonoBehaviour
         // Labels are hour "时", minute "分" and second "秒".
         hour.text = ElapsedTime.hour + "时";
         minute.text = ElapsedTime.minute + "分";
-        // Rank depends only on minutes. Exactly 5 gets the top rank; 10, 15, 20 and 25 fall
-        // through to the last branch, as do values under 5.
-        if (ElapsedTime.minute ==5)
+        // Rank depends only on minutes: 5 or less, 6 to 9, 10 to 14, 15 to 19, 20 to 24, then 25
+        // and more.
+        if (ElapsedTime.minute <=5)
         {
             chenghao.text = "王者探险家";
             paiming.text = "击败99%的玩家";
@@ -54,19 +54,19 @@ public class FindNewEarth : MonoBehaviour
             paiming.text = "击败85%的玩家";
 
         }
-        else if (ElapsedTime.minute > 10 && ElapsedTime.minute < 15)
+        else if (ElapsedTime.minute >= 10 && ElapsedTime.minute < 15)
         {
             chenghao.text = "铂金探险家";
             paiming.text = "击败80%的玩家";
 
         }
-        else if (ElapsedTime.minute > 15 && ElapsedTime.minute < 20)
+        else if (ElapsedTime.minute >= 15 && ElapsedTime.minute < 20)
         {
             chenghao.text = "黄金探险家";
             paiming.text = "击败75%的玩家";
 
         }
-        else if (ElapsedTime.minute > 20 && ElapsedTime.minute < 25)
+        else if (ElapsedTime.minute >= 20 && ElapsedTime.minute < 25)
         {
             chenghao.text = "白银探险家";
             paiming.text = "击败70%的玩家";

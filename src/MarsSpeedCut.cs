@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// While the button is held for more than 0.1 s, sets the Mars floor speed to 5; nothing here sets
-/// it back.
+/// While the button is held for more than 0.1 s, sets the Mars floor speed to 5; releasing gives
+/// back 8.
 /// </summary>
 public class MarsSpeedCut : MonoBehaviour
 {
@@ -34,6 +34,7 @@ public class MarsSpeedCut : MonoBehaviour
     public void ClickUp() {
 
         isPointDown = false;
+        MarsFloorMove.marsFloorSpeed = 8f;
 
 
     }

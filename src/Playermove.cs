@@ -350,7 +350,7 @@ public class PlayerMove : MonoBehaviour    //玩家移动脚本
         floors[3].localPosition = MarsFloorMove.startPos;//回起始,牵牛星地面
         //将左右两块的碰撞器移到开始的位置
         floors[2].GetChild(0).GetComponent<BoxCollider2D>().offset = MarsFloorMove.listPos[0];
-        floors[2].GetChild(1).GetComponent<BoxCollider2D>().offset = MarsFloorMove.listPos[0];
+        floors[2].GetChild(1).GetComponent<BoxCollider2D>().offset = MarsFloorMove.listPos[1];
         //开始更换头生星上的地
         floors[2].GetComponent<Image>().sprite = MarsFloorMove.listSprite[0];
         floors[3].GetComponent<Image>().sprite = MarsFloorMove.listSprite[0];//将地面换到牵牛星
@@ -377,7 +377,7 @@ public class PlayerMove : MonoBehaviour    //玩家移动脚本
         floors[3].localPosition = MarsFloorMove.startPos;//回起始,牵牛星地面
         //将左右两块的碰撞器移到开始的位置
         floors[2].GetChild(0).GetComponent<BoxCollider2D>().offset = MarsFloorMove.listPos[0];
-        floors[2].GetChild(1).GetComponent<BoxCollider2D>().offset = MarsFloorMove.listPos[0];
+        floors[2].GetChild(1).GetComponent<BoxCollider2D>().offset = MarsFloorMove.listPos[1];
         //开始更换头生星上的地
         floors[2].GetComponent<Image>().sprite = MarsFloorMove.listSprite[0];
         floors[3].GetComponent<Image>().sprite = MarsFloorMove.listSprite[0];//将地面换到牵牛星
