@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -13,24 +14,32 @@ public abstract class GameTest
 {
     protected const float Frame = 0.05f;
 
+    static readonly Dictionary<FieldInfo, object> firstValues = FirstValues();
+
     protected GameTest()
     {
         Engine.Reset();
+        foreach (KeyValuePair<FieldInfo, object> first in firstValues)
+        {
+            object value = first.Value;
+            first.Key.SetValue(null, value == null || value is string || value.GetType().IsValueType ? value : Activator.CreateInstance(value.GetType()));
+        }
+    }
+
+    static Dictionary<FieldInfo, object> FirstValues()
+    {
+        Dictionary<FieldInfo, object> values = new Dictionary<FieldInfo, object>();
         foreach (Type type in typeof(StartGame).Assembly.GetTypes())
         {
-            if (type.Name.StartsWith("<"))
-            {
-                continue;
-            }
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                if (!field.IsLiteral && !field.IsInitOnly)
+                if (!field.IsLiteral && !field.IsInitOnly && !type.Name.StartsWith("<"))
                 {
-                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                    values[field] = field.GetValue(null);
                 }
             }
-            type.TypeInitializer?.Invoke(null, null);
         }
+        return values;
     }
 
     protected static GameObject Make(string name, Transform parent = null, params Type[] components)
