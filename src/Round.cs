@@ -133,7 +133,7 @@ public class Round : MonoBehaviour
                 StartCoroutine(RecoverPos());
             }
         }
-        if (guidao3boom)
+        else if (guidao3boom)
         {
             if (isguidao3)
             {

@@ -36,7 +36,7 @@ public class AscentTests : GameTest
         supply.package1 = Make("package1").transform;
         bg = Add<BGMove>("BGMove");
         bg.player = ship.transform;
-        bg.parachute = Make("parachute", null, typeof(BoxCollider)).transform;
+        bg.parachute = Make("parachute").transform;
         Make("canopy", bg.parachute);
         bg.distanceText = Add<Text>("distance");
         bg.distanceText.text = "0";
@@ -55,8 +55,7 @@ public class AscentTests : GameTest
     void Catch(Transform package)
     {
         package.gameObject.tag = "package";
-        package.gameObject.AddComponent<BoxCollider>();
-        ship.gameObject.SendMessage("OnTriggerEnter", package.GetComponent<Collider>());
+        Enter(ship, package.gameObject);
     }
 
     [Fact]
@@ -86,7 +85,7 @@ public class AscentTests : GameTest
         Assert.False(supply.gameObject.activeSelf);
         Assert.Equal("1100", bg.distanceText.text);
 
-        ship.gameObject.SendMessage("OnTriggerEnter", bg.parachute.GetComponent<Collider>());
+        Enter(ship, bg.parachute.gameObject);
         Assert.True(ship.overMenu.activeSelf);
         Assert.Equal(ship.transform, bg.parachute.parent);
         Assert.False(bg.parachute.GetChild(0).gameObject.activeSelf);

@@ -61,6 +61,13 @@ public abstract class GameTest
         return voice;
     }
 
+    // A trigger contact, delivered as the physics engine would.
+    protected static void Enter(Component target, GameObject other)
+    {
+        Collider collider = other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>();
+        target.gameObject.SendMessage("OnTriggerEnter", collider);
+    }
+
     protected static void Run(float seconds)
     {
         Engine.Run(seconds, Frame);
