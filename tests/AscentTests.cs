@@ -22,8 +22,7 @@ public class AscentTests : GameTest
         Make("grabbed", ship.transform);
         ship.progressBar = bar;
         ship.fire = Make("fire").transform;
-        ship.overMenu = Make("overMenu");
-        ship.overMenu.SetActive(false);
+        ship.overMenu = Hidden("overMenu");
         ship.points = new[] { Make("right").transform, Make("left").transform, Make("top").transform };
         ship.points[0].localPosition = new Vector3(200, 0, 0);
         ship.points[1].localPosition = new Vector3(-200, 0, 0);
@@ -46,8 +45,7 @@ public class AscentTests : GameTest
         bg.earth = Make("earth").transform;
         bg.point = Make("point").transform;
         bg.downPoint = Make("downPoint").transform;
-        bg.failed = Make("failed");
-        bg.failed.SetActive(false);
+        bg.failed = Hidden("failed");
         bg.progressBar = bar;
         bg.message = Make("message");
     }

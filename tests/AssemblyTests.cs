@@ -10,15 +10,14 @@ public class AssemblyTests : GameTest
     {
         Transform canvas = Make("Canvas").transform;
         Transform slots = Make("assembleRockets", canvas).transform;
-        GameObject ready = Make("readyassemebleship", canvas);
-        ready.SetActive(false);
+        GameObject ready = Hidden("readyassemebleship", canvas);
         Make("base", slots);
         AssembleRocket[] parts = new AssembleRocket[5];
         for (int i = 0; i < 5; i++)
         {
             GameObject slot = Make("slot" + i, slots);
             slot.tag = "part" + i;
-            Make("placed", slot.transform).SetActive(false);
+            Hidden("placed", slot.transform);
             parts[i] = Add<AssembleRocket>("part" + i, canvas);
             parts[i].transform.localPosition = new Vector3(-100, 50 * i, 0);
         }
@@ -49,16 +48,14 @@ public class AssemblyTests : GameTest
     {
         Transform canvas = Make("Canvas").transform;
         Transform airship = Make("airship", Make("assembleairship", canvas).transform).transform;
-        GameObject over = Make("assembleover", canvas);
-        over.SetActive(false);
+        GameObject over = Hidden("assembleover", canvas);
         GameObject panel = Make("parts", canvas);
-        GameObject rocket = Make("rocket");
-        rocket.SetActive(false);
+        GameObject rocket = Hidden("rocket");
         for (int i = 0; i < 3; i++)
         {
             GameObject slot = Make("slot" + i, airship);
             slot.tag = "part" + i;
-            Make("placed", slot.transform).SetActive(false);
+            Hidden("placed", slot.transform);
             Add<AssembleShip>("part" + i, panel.transform).rocket = rocket;
         }
         Run(Frame);
@@ -79,15 +76,13 @@ public class AssemblyTests : GameTest
         AudioSource voice1 = Voice("Voice1", 2);
         ChangeScale launch = Add<ChangeScale>("launch");
         launch.canvas = Make("Canvas", null, typeof(Canvas));
-        launch.uiCamera = Make("UICamera");
-        launch.uiCamera.SetActive(false);
+        launch.uiCamera = Hidden("UICamera");
         launch.point = Make("point").transform;
         launch.point.localPosition = new Vector3(300, 200, 0);
         launch.airShip = Make("airShip").transform;
         launch.assembleover = Add<Button>("assembleover");
         launch.shipMenu = Make("shipMenu");
-        launch.duijieBtn = Make("duijieBtn");
-        launch.duijieBtn.SetActive(false);
+        launch.duijieBtn = Hidden("duijieBtn");
         ChangeScale1 hover = Add<ChangeScale1>("hover");
         Grasp grasp = Add<Grasp>("grasp");
         Make("hand", grasp.transform);

@@ -11,14 +11,10 @@ public class BriefingTests : GameTest
         ShakeBG shake = Add<ShakeBG>("BG");
         Make("picture", shake.transform);
         GameObject intro = Make("intro", shake.transform);
-        shake.message = Make("message");
-        shake.playGame = Make("playGame");
-        shake.answerMenu = Make("answerMenu");
-        shake.jiexibtn = Make("jiexibtn");
-        foreach (GameObject go in new[] { shake.message, shake.playGame, shake.answerMenu, shake.jiexibtn })
-        {
-            go.SetActive(false);
-        }
+        shake.message = Hidden("message");
+        shake.playGame = Hidden("playGame");
+        shake.answerMenu = Hidden("answerMenu");
+        shake.jiexibtn = Hidden("jiexibtn");
         voice.Play();
         Run(1.4f);
         Assert.False(shake.message.activeSelf);

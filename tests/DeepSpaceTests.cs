@@ -27,8 +27,7 @@ public class DeepSpaceTests : GameTest
         stone.speed = 20;
         stone.point = Make("bottom").transform;
         stone.point.localPosition = new Vector3(0, -100, 0);
-        ship.failedMenu = Make("failedMenu");
-        ship.failedMenu.SetActive(false);
+        ship.failedMenu = Hidden("failedMenu");
         ship.timeText = Add<Text>("time", Make("timer").transform);
         ship.blackHole = Make("blackHole").transform;
         ship.blackHole.localPosition = new Vector3(0, 400, 0);
@@ -38,8 +37,7 @@ public class DeepSpaceTests : GameTest
         ship.leftPoint.localPosition = new Vector3(-300, 0, 0);
         ship.rightPoint = Make("right").transform;
         ship.rightPoint.localPosition = new Vector3(300, 0, 0);
-        ship.newEarth = Make("newEarth");
-        ship.newEarth.SetActive(false);
+        ship.newEarth = Hidden("newEarth");
         ship.blackHoleBtn = Make("blackHoleBtn");
     }
 
@@ -114,8 +112,7 @@ public class EndingTests : GameTest
         FindNewEarth ending = Add<FindNewEarth>("ending");
         ending.people = Make("people").transform;
         ending.point = Make("point").transform;
-        ending.endBtn = Make("endBtn");
-        ending.endBtn.SetActive(false);
+        ending.endBtn = Hidden("endBtn");
         ending.hour = Add<Text>("hour");
         ending.minute = Add<Text>("minute");
         ending.second = Add<Text>("second");

@@ -12,14 +12,11 @@ public class FlightTests : GameTest
         point.localPosition = new Vector3(200, 100, 0);
         MoveMoon toMoon = Add<MoveMoon>("ship", Make("flight").transform);
         toMoon.point = point;
-        toMoon.moon = Make("moon");
-        toMoon.moon.SetActive(false);
+        toMoon.moon = Hidden("moon");
         MoveMars toMars = Add<MoveMars>("ship", Make("marsFlight").transform);
         toMars.point = point;
-        toMars.player = Make("player", null, typeof(Animator));
-        toMars.player.SetActive(false);
-        toMars.startMarsGame = Make("startMarsGame");
-        toMars.startMarsGame.SetActive(false);
+        toMars.player = Hidden("player", null, typeof(Animator));
+        toMars.startMarsGame = Hidden("startMarsGame");
         Run(2.9f);
         Assert.False(toMoon.moon.activeSelf);
         Run(0.2f);

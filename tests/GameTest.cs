@@ -49,6 +49,13 @@ public abstract class GameTest
         return go;
     }
 
+    protected static GameObject Hidden(string name, Transform parent = null, params Type[] components)
+    {
+        GameObject go = Make(name, parent, components);
+        go.SetActive(false);
+        return go;
+    }
+
     protected static T Add<T>(string name, Transform parent = null) where T : Component
     {
         return Make(name, parent, typeof(T)).GetComponent<T>();

@@ -18,8 +18,7 @@ public class IntroTests : GameTest
             intro.dongtaiAni[i] = Add<Image>("frame" + i, intro.pannel.transform);
             Make("piece", intro.dongtaiAni[i].transform);
         }
-        intro.letter = Make("letter").transform;
-        intro.letter.gameObject.SetActive(false);
+        intro.letter = Hidden("letter").transform;
         intro.message = Make("message", null, typeof(Button));
         Text sender = Add<Text>("sender", intro.message.transform);
         Text body = Add<Text>("body", intro.message.transform);

@@ -19,16 +19,12 @@ public class OrbitTests : GameTest
             Make("step" + i, path).transform.localPosition = new Vector3(0, 200 + 50 * i, 0);
         }
         ship.guidao = new[] { path };
-        ship.failed = Make("failed");
-        ship.successful = Make("successful");
-        ship.boom = Make("boom");
+        ship.failed = Hidden("failed");
+        ship.successful = Hidden("successful");
+        ship.boom = Hidden("boom");
         ship.panel = Make("panel");
         ship.biangui = Make("biangui");
-        ship.duijie = Make("duijie");
-        foreach (GameObject go in new[] { ship.failed, ship.successful, ship.boom, ship.duijie })
-        {
-            go.SetActive(false);
-        }
+        ship.duijie = Hidden("duijie");
         Round1 moon = Add<Round1>("moon");
         moon.point = ship.point;
         moon.transform.localPosition = new Vector3(0, -80, 0);
@@ -80,13 +76,9 @@ public class OrbitTests : GameTest
         ship.points = new[] { Make("top").transform, Make("bottom").transform };
         ship.points[0].localPosition = new Vector3(0, 5, 0);
         ship.points[1].localPosition = new Vector3(0, -5, 0);
-        ship.failed = Make("failed");
-        ship.successful = Make("successful");
-        ship.chahua = Make("chahua");
-        foreach (GameObject go in new[] { ship.failed, ship.successful, ship.chahua })
-        {
-            go.SetActive(false);
-        }
+        ship.failed = Hidden("failed");
+        ship.successful = Hidden("successful");
+        ship.chahua = Hidden("chahua");
         ship.player = Make("player").transform;
         ship.point = Make("point").transform;
         ship.point.localPosition = new Vector3(900, 100, 0);

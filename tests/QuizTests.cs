@@ -17,14 +17,12 @@ public class QuizTests : GameTest
         quiz.question = Add<Text>("question", quiz.transform);
         Transform buttonA = Make("A", quiz.transform).transform;
         Transform buttonB = Make("B", quiz.transform).transform;
-        GameObject finish = Make("finish", quiz.transform);
-        finish.SetActive(false);
+        GameObject finish = Hidden("finish", quiz.transform);
         quiz.answerA = Add<Text>("answerA", buttonA);
         quiz.answerB = Add<Text>("answerB", buttonB);
         quiz.jiexiBtn = Add<Button>("jiexiBtn");
         quiz.jiexi = Add<Text>("jiexi", Make("jiexiPanel").transform);
-        quiz.failedMenu = Make("failedMenu");
-        quiz.failedMenu.SetActive(false);
+        quiz.failedMenu = Hidden("failedMenu");
         Run(Frame);
 
         string[] lines = data.Split('\n');

@@ -16,14 +16,13 @@ public class RobotTests : GameTest
         RectTransform rope = Make("rope", arm.transform, typeof(RectTransform)).GetComponent<RectTransform>();
         TriggerDetect claw = Make("claw", rope, typeof(BoxCollider), typeof(TriggerDetect)).GetComponent<TriggerDetect>();
         claw.clip = new AudioClip { length = 3 };
-        claw.successful = Make("successful");
-        claw.successful.SetActive(false);
+        claw.successful = Hidden("successful");
         RoundSelf[] pieces = new RoundSelf[4];
         for (int i = 0; i < 4; i++)
         {
             pieces[i] = Add<RoundSelf>("piece" + i);
             Make("trigger", pieces[i].transform);
-            Make("piece" + i, canvas).SetActive(false);
+            Hidden("piece" + i, canvas);
         }
         Run(0.5f);
         arm.ClearUpThings();

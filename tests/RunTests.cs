@@ -10,13 +10,6 @@ public class RunTests : GameTest
     TimeCount count;
     AudioSource voice;
 
-    static GameObject Hidden(string name, Transform parent = null)
-    {
-        GameObject go = Make(name, parent);
-        go.SetActive(false);
-        return go;
-    }
-
     // The moon and Mars runs of scene 6: the player, both floors with their blocks, the buttons,
     // the panels and the countdown.
     void MakeRun()

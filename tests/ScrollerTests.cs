@@ -33,8 +33,7 @@ public class ScrollerTests : GameTest
         bounce.player = Make("player", null, typeof(Animator)).transform;
         bounce.startPoint = Make("startPoint").transform;
         bounce.startPoint.localPosition = new Vector3(-300, 0, 0);
-        bounce.startGameMenu = Make("startGameMenu");
-        bounce.startGameMenu.SetActive(false);
+        bounce.startGameMenu = Hidden("startGameMenu");
         bounce.clip = new AudioClip { length = 2 };
         Run(Frame);
         GameObject di = Make("di");
