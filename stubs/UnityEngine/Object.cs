@@ -95,8 +95,6 @@ namespace UnityEngine
             }
         }
 
-        public GameObject() : this("New Game Object") { }
-
         public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); }
@@ -151,11 +149,6 @@ namespace UnityEngine
                     Engine.Call(behaviour, methodName, value);
                 }
             }
-        }
-
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null);
         }
 
         // Finds an active object by name, or by a "a/b/c" path of names.
