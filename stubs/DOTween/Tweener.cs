@@ -16,7 +16,7 @@ namespace DG.Tweening
         readonly Func<Action<float>> begin;
         readonly int createdFrame;
         Action<float> apply;
-        float elapsed;
+        double elapsed;
 
         Tweener(Transform target, float duration, Func<Action<float>> begin)
         {
@@ -57,14 +57,16 @@ namespace DG.Tweening
                         tween.apply = tween.begin();
                     }
                     tween.elapsed += Time.deltaTime;
-                    if (tween.elapsed >= tween.duration)
+                    // Frame lengths add up in double, so float rounding does not put the end a
+                    // frame late.
+                    if (tween.elapsed >= tween.duration - 1e-5)
                     {
                         tween.apply(1);
                         tweens.Remove(tween);
                     }
                     else
                     {
-                        tween.apply(ValuePlugins.OutQuad(tween.elapsed / tween.duration));
+                        tween.apply(ValuePlugins.OutQuad((float)(tween.elapsed / tween.duration)));
                     }
                 }
             }
