@@ -266,13 +266,13 @@ namespace UnityEngine
         public Vector3 InverseTransformPoint(Vector3 point)
         {
             Vector3 local = Quaternion.Inverse(rotation) * (point - position);
-            Vector3 scale = lossyScale;
-            return new Vector3(Divide(local.x, scale.x), Divide(local.y, scale.y), Divide(local.z, scale.z));
+            return Divide(local, lossyScale);
         }
 
-        static float Divide(float value, float scale)
+        // Divides by each axis of a scale; an axis scaled to 0 gives 0.
+        static Vector3 Divide(Vector3 value, Vector3 scale)
         {
-            return scale == 0 ? 0 : value / scale;
+            return new Vector3(scale.x == 0 ? 0 : value.x / scale.x, scale.y == 0 ? 0 : value.y / scale.y, scale.z == 0 ? 0 : value.z / scale.z);
         }
 
         public Transform GetChild(int index)
@@ -318,8 +318,7 @@ namespace UnityEngine
             {
                 position = worldPosition;
                 rotation = worldRotation;
-                Vector3 parentScale = parent is null ? Vector3.one : parent.lossyScale;
-                localScale = new Vector3(Divide(worldScale.x, parentScale.x), Divide(worldScale.y, parentScale.y), Divide(worldScale.z, parentScale.z));
+                localScale = Divide(worldScale, parent is null ? Vector3.one : parent.lossyScale);
             }
             Engine.SyncTree(this);
         }
