@@ -381,6 +381,7 @@ public class PlayerMove : MonoBehaviour    //玩家移动脚本
         //开始更换头生星上的地
         floors[2].GetComponent<Image>().sprite = MarsFloorMove.listSprite[0];
         floors[3].GetComponent<Image>().sprite = MarsFloorMove.listSprite[0];//将地面换到牵牛星
+        floors[4].GetComponent<Image>().sprite = MarsFloorMove.listSprite[0];
         floors[2].GetChild(0).GetComponent<Image>().sprite = MarsFloorMove.listSprite[1];
         floors[2].GetChild(1).GetComponent<Image>().sprite = MarsFloorMove.listSprite[1];
         floors[2].GetChild(3).GetComponent<Image>().sprite = MarsFloorMove.listSprite[2];//将块儿换成上

@@ -178,6 +178,8 @@ public class RunTests : GameTest
         Assert.Equal("3", count.GetComponent<Text>().text);
         Run(3.05f);
         Assert.True(MarsFloorMove.moveFloor);
+        Run(4);
+        Assert.Same(mars.changeSprites[0], mars.floors[2].GetComponent<Image>().sprite);
 
         Hit("marshole");
         Assert.False(player.gameObject.activeSelf);
@@ -186,6 +188,7 @@ public class RunTests : GameTest
         Assert.True(player.gameObject.activeSelf);
         Assert.Equal(offset1.x, mars.floors[1].GetChild(1).GetComponent<BoxCollider2D>().offset.x);
         Assert.Equal(mars.floors[1], player.playerSubstitute1.parent);
+        Assert.Same(sprite, mars.floors[2].GetComponent<Image>().sprite);
         Run(3.05f + 5.5f);
         Assert.Equal(7, MarsFloorMove.moveCount);
         player.gameObject.SendMessage("OnCollisionStay2D", new Collision2D(Make("marsfloor")));
