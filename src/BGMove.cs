@@ -114,9 +114,7 @@ public class BGMove : MonoBehaviour
             {
                 playerSpeed = -25;
                 player.GetChild(0).gameObject.SetActive(false);
-                // Reading back the truncated display text drops the fraction each frame; with 5
-                // per second, distance stops falling once a frame adds less than one whole unit.
-                distance = int.Parse(distanceText.text);
+                // Falls 5 per second in the float; the text shows it truncated.
                 distance -= Time.deltaTime * 5;
                 distanceText.text = ((int)distance).ToString();
                 // isShow makes the failure panel open once; ChangeState sets it back so it can
@@ -124,6 +122,7 @@ public class BGMove : MonoBehaviour
                 if (distance <= 0)
                 {
                     distanceText.text = "0";
+                    distance = 0;
                     playerSpeed = 0;
                     if (isShow)
                     {

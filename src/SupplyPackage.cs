@@ -67,8 +67,7 @@ public class SupplyPackage : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
     }
     /// <summary>
-    /// After one move out and back, StopAllCoroutines also ends every other coroutine on this
-    /// component, including the other package's.
+    /// One move out and back, then the coroutine ends; the other package's keep running.
     /// </summary>
     IEnumerator ChangePos()
     {
@@ -78,7 +77,7 @@ public class SupplyPackage : MonoBehaviour
             yield return new WaitForSeconds(1f);
             package.DOLocalMoveX(104, 1f);
             yield return new WaitForSeconds(1f);
-            StopAllCoroutines();
+            yield break;
         }
 
     }
@@ -90,7 +89,7 @@ public class SupplyPackage : MonoBehaviour
             yield return new WaitForSeconds(1f);
             package1.DOLocalMoveX(-217, 1f);
             yield return new WaitForSeconds(1f);
-            StopAllCoroutines();
+            yield break;
         }
 
     }

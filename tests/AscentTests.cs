@@ -98,12 +98,18 @@ public class AscentTests : GameTest
     public void EmptyFuelFallsBackToTheFailurePanelAndChangeStateRetries()
     {
         MakeAscent();
+        supply.package1.localPosition = new Vector3(0, 300, 0);
         Run(2.5f);
         bg.PlayGame();
-        Run(10.5f);
+        Run(7);
+        Assert.Equal(-217, supply.package1.localPosition.x);
+        Run(3.5f);
         Assert.False(BGMove.moveForwoard);
         Assert.False(ship.transform.GetChild(0).gameObject.activeSelf);
-        Run(11);
+        Assert.Equal("197", bg.distanceText.text);
+        Run(1);
+        Assert.Equal("192", bg.distanceText.text);
+        Run(39);
         Assert.Equal("0", bg.distanceText.text);
         Assert.True(bg.failed.activeSelf);
         Assert.False(supply.gameObject.activeSelf);
