@@ -14,9 +14,18 @@ public class ElapsedTime : MonoBehaviour
     public static int second;
     private float timer;
     public static bool startTime = true;
+    static ElapsedTime instance;
 
     void Awake()
     {
+        // A reloaded start scene brings a new clock: it replaces the kept one and counts the new
+        // game from zero.
+        if (instance != null)
+        {
+            Destroy(instance.gameObject);
+            hour = minute = second = 0;
+        }
+        instance = this;
         // Keeps the counter object alive across scene changes so timing is not reset.
         DontDestroyOnLoad(gameObject);
     }

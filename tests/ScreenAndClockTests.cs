@@ -40,5 +40,10 @@ public class ScreenAndClockTests : GameTest
         Run(Frame * 2);
         Console.SetOut(console);
         Assert.Equal("1\n1\n", output.ToString().Replace("\r", ""));
+
+        SceneManager.LoadScene(0);
+        Add<ElapsedTime>("ElapsedTime");
+        Run(2);
+        Assert.Equal(2, ElapsedTime.second);
     }
 }
