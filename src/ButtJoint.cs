@@ -34,7 +34,7 @@ public class ButtJoint : MonoBehaviour
         if (duijie)
         {         
             // Tilt accumulates into a vertical velocity, so holding a tilt keeps speeding the ship
-            // up or down.
+            // up or down; reaching a limit stops it.
             y += Input.acceleration.y * 0.05f;
             // Always drifts right one unit per frame while docking.
             transform.localPosition += new Vector3(1, y, 0);
@@ -42,14 +42,16 @@ public class ButtJoint : MonoBehaviour
             if (transform.localPosition.y > points[0].localPosition.y)
             {
                 transform.localPosition = new Vector3(transform.localPosition.x, points[0].localPosition.y, transform.localPosition.z);
+                y = 0;
             }
             if (transform.localPosition.y < points[1].localPosition.y)
             {
                 transform.localPosition = new Vector3(transform.localPosition.x, points[1].localPosition.y, transform.localPosition.z);
+                y = 0;
             }
-            // Passing x 355 without docking counts as a miss; the check repeats each frame until
-            // the reset a second later, so the reset coroutine starts many times.
-            if (transform.localPosition.x > 355)
+            // Passing x 355 without docking counts as a miss; the shown failure keeps the reset
+            // from starting again until it has run a second later.
+            if (transform.localPosition.x > 355 && !failed.activeSelf)
             {
                 failed.SetActive(true);
                 StartCoroutine(RecoverPos());
@@ -74,6 +76,7 @@ public class ButtJoint : MonoBehaviour
     {
         yield return new WaitForSeconds(1f);
         transform.localPosition = startPos;
+        y = 0;
         failed.SetActive(false);
     }
 

@@ -429,6 +429,7 @@ public class PlayerMove : MonoBehaviour    //玩家移动脚本
         timeText.gameObject.SetActive(true);
         bigStone.gameObject.SetActive(true);
         smallStone.gameObject.SetActive(false);
+        middleStone.gameObject.SetActive(false);
         holes[0].gameObject.SetActive(false);
         holes[1].gameObject.SetActive(false);
         holes[2].gameObject.SetActive(false);
