@@ -16,7 +16,7 @@ public class MoveMars : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(MoveToMoon());
+        StartCoroutine(MoveToMars());
     }
 
     // Update is called once per frame
@@ -24,7 +24,7 @@ public class MoveMars : MonoBehaviour
     {
         
     }
-    IEnumerator MoveToMoon() {
+    IEnumerator MoveToMars() {
         transform.DOMove(point.position,3);
         transform.DOScale(0.3f, 3);
         yield return new WaitForSeconds(3);
