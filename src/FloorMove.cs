@@ -36,8 +36,8 @@ public class FloorMove : MonoBehaviour
         {
            
 
-            floors[0].localPosition -= new Vector3((float)floorSpeed, 0, 0);
-            floors[1].localPosition -= new Vector3((float)floorSpeed, 0, 0);
+            floors[0].localPosition -= new Vector3(floorSpeed, 0, 0);
+            floors[1].localPosition -= new Vector3(floorSpeed, 0, 0);
             if (floors[0].localPosition.x <= point.localPosition.x)
             {
                 // When floors[0] wraps, it shows only the big stone and turns on the hai object

@@ -14,7 +14,7 @@ public class ProgressBar : MonoBehaviour
         if (BGMove.instance.startGame)
         {
             // Drains 0.1 per second, so a full bar empties in about 10 seconds.
-            transform.GetComponent<Image>().fillAmount -= Time.deltaTime * 0.1f; ;
+            transform.GetComponent<Image>().fillAmount -= Time.deltaTime * 0.1f;
         }
     }
 }
