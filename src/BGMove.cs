@@ -88,7 +88,7 @@ public class BGMove : MonoBehaviour
                         isOver = false;
                     }
                 }
-                if (distance >= 1100)
+                if (distance >= totalDistance)
                 {
                     distanceText.text = "1100";
                     playerSpeed = 0;

@@ -26,7 +26,7 @@ public class PlayerController : MonoBehaviour
     void Update()
     {
         // Empty fuel halts scrolling only while the distance is under 1100.
-        if (shutDown && progressBar.fillAmount <= 0 && BGMove.distance < 1100)
+        if (shutDown && progressBar.fillAmount <= 0 && BGMove.distance < BGMove.totalDistance)
         {
             BGMove.moveForwoard = false;//禁用开启滚动
             BGMove.playerSpeed = 0;//禁用初始速度
