@@ -31,7 +31,7 @@ public class FallingStone : MonoBehaviour
                 // Random.Range with ints leaves out the max, so 4 picks one of sprites 0 to 3.
                 transform.GetComponent<Image>().sprite = StoneSprites.stoneList[Random.Range(0,4)];
                 // Collider sizes follow the sprite: index 1 gives radius 28, index 2 gives radius
-                // 23 with offset (0,6), and index 0 gives radius 34.
+                // 23 with offset (0,6), and index 0 or 3 gives radius 34.
                 if (transform.GetComponent<Image>().sprite == StoneSprites.stoneList[1]) {
                     transform.GetComponent<CircleCollider2D>().radius = 28;
                     transform.GetComponent<CircleCollider2D>().offset = Vector2.zero;
